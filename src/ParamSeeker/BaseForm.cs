@@ -21,6 +21,7 @@ namespace ParamSeeker
 		private System.Windows.Forms.ToolStripMenuItem capModelToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem dEBUGToolStripMenuItem;
 		private System.Windows.Forms.Label label1;
 
 		/// <summary>
@@ -77,6 +78,7 @@ namespace ParamSeeker
 			this.capModelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.dEBUGToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.label1 = new System.Windows.Forms.Label();
 			this.panel1.SuspendLayout();
 			this.menuStrip1.SuspendLayout();
@@ -99,6 +101,7 @@ namespace ParamSeeker
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.camClayToolStripMenuItem,
             this.druckerPragerToolStripMenuItem,
+            this.dEBUGToolStripMenuItem,
             this.helpToolStripMenuItem});
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip1.Name = "menuStrip1";
@@ -135,6 +138,13 @@ namespace ParamSeeker
 			this.capModelToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
 			this.capModelToolStripMenuItem.Text = "Cap Model";
 			this.capModelToolStripMenuItem.Click += new System.EventHandler(this.capModelToolStripMenuItem_Click);
+			// 
+			// dEBUGToolStripMenuItem
+			// 
+			this.dEBUGToolStripMenuItem.Name = "dEBUGToolStripMenuItem";
+			this.dEBUGToolStripMenuItem.Size = new System.Drawing.Size(54, 20);
+			this.dEBUGToolStripMenuItem.Text = "DEBUG";
+			this.dEBUGToolStripMenuItem.Click += new System.EventHandler(this.dEBUGToolStripMenuItem_Click);
 			// 
 			// helpToolStripMenuItem
 			// 
