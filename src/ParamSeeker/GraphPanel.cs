@@ -11,7 +11,7 @@ namespace ParamSeeker
     /// </summary>
     public class GraphPanel : UserControl
     {
-        static readonly Color[] Palette = { Color.Blue, Color.Red, Color.Green, Color.Orange,
+        static readonly Color[] Palette = { Color.Red, Color.Green, Color.Blue, Color.Orange,
             Color.Purple, Color.Brown, Color.Teal, Color.Magenta };
         const int TickCount = 5;
 

@@ -32,9 +32,9 @@ public class GraphPanelTests
         DataXY third = new DataXY(new double[] { 0, 2 }, new double[] { 2, 3 });
         third.color = Color.DarkGreen;
         HashSet<int> colors = Colors(Draw(new List<DataXY> { first, second, third }));
-        // Both first and second carry Gray: the second takes the first palette colour.
+        // Both first and second carry Gray: the second takes the first palette colour, red.
         Assert.Contains(Color.Gray.ToArgb(), colors);
-        Assert.Contains(Color.Blue.ToArgb(), colors);
+        Assert.Contains(Color.Red.ToArgb(), colors);
         Assert.Contains(Color.DarkGreen.ToArgb(), colors);
     }
 

@@ -271,7 +271,6 @@ namespace NORRONEX.Solvitra.DP_cap.controls
             box.Name = name;
             box.Size = new System.Drawing.Size(94, 20);
             box.TabIndex = tabIndex;
-            box.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.Controls.Add(box);
             return box;
         }
@@ -457,8 +456,7 @@ namespace NORRONEX.Solvitra.DP_cap.controls
             // 
             // ucCompressionTest
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.cbDataName);
             this.Controls.Add(this.btnLoad);
             this.Controls.Add(this.btnEdit);

@@ -67,7 +67,6 @@ namespace NORRONEX.Solvitra.DP_cap.controls
             this.dtbE.Name = "dtbE";
             this.dtbE.Size = new System.Drawing.Size(100, 20);
             this.dtbE.TabIndex = 1;
-            this.dtbE.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // labelNu
             // 
@@ -84,12 +83,10 @@ namespace NORRONEX.Solvitra.DP_cap.controls
             this.dtbNu.Name = "dtbNu";
             this.dtbNu.Size = new System.Drawing.Size(100, 20);
             this.dtbNu.TabIndex = 3;
-            this.dtbNu.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // ucMaterial_iso
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.labelE);
             this.Controls.Add(this.dtbE);
             this.Controls.Add(this.labelNu);
