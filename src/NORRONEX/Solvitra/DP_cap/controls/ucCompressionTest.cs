@@ -25,11 +25,6 @@ namespace NORRONEX.Solvitra.DP_cap.controls
         public event EventHandler Optimalization;
         public event EventHandler GetMaterialParam;
 
-        public ucCompressionTest()
-            : this(Constants.ETestKind.Empty, 2, new string[] { "", "", "" }, new int[] { 0, 0, 0 }, new string[] { "", "" })
-        {
-        }
-
         /// <summary>
         /// axisLabels holds an x and a y label for each set of a file.
         /// </summary>
