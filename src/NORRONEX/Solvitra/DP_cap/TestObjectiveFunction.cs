@@ -12,8 +12,8 @@ namespace NORRONEX.Solvitra.DP_cap
     /// </summary>
     public class TestObjectiveFunction : IObjectiveFunction
     {
-        static readonly Enum[] HydrostaticParameters = { Cap.X0, Cap.W, Cap.D };
-        static readonly Enum[] TriaxialParameters = { Elastic.c, Elastic.phi, Cap.R };
+        static readonly int[] HydrostaticParameters = { (int)Cap.X0, (int)Cap.W, (int)Cap.D };
+        static readonly int[] TriaxialParameters = { (int)Elastic.c, (int)Elastic.phi, (int)Cap.R };
 
         List<List<DataXY>> _experimentData;
         Model _model;
@@ -29,12 +29,12 @@ namespace NORRONEX.Solvitra.DP_cap
             _experimentData = experimentData;
             _model = model;
             _kind = kind;
-            Enum[] names = kind == Constants.ETestKind.HydrostaticCompression ? HydrostaticParameters : TriaxialParameters;
+            int[] names = kind == Constants.ETestKind.HydrostaticCompression ? HydrostaticParameters : TriaxialParameters;
             List<IDomain> domain = new List<IDomain>();
             for (int i = 0; i < active.Count; i++)
             {
                 if (!active.activity[i]) continue;
-                _indexes.Add(Convert.ToInt32(names[i]));
+                _indexes.Add(names[i]);
                 domain.Add(new DomainSimple(limits.x[i], limits.y[i]));
             }
             _domain = domain.ToArray();
