@@ -449,12 +449,11 @@ namespace ParamSeeker
         {
             get
             {
-                // This needs at least 2 points or it throws. The spacing check uses exact
-                // floating-point equality, so steps such as 0.1, 0.2, 0.3 can fail through
-                // rounding.
+                // This needs at least 2 points or it throws. Steps equal within a small tolerance
+                // relative to the first step count as equal, so 0.1, 0.2, 0.3 pass despite rounding.
                 double deltaT = x[1] - x[0];
                 for (int i = 1; i < x.Count; i++)
-                    if (x[i] - x[i - 1] != deltaT)
+                    if (Math.Abs(x[i] - x[i - 1] - deltaT) > 1e-9 * Math.Abs(deltaT))
                         return false;
                 return true;
             }

@@ -19,7 +19,6 @@ namespace ParamSeeker
         double _step;
         double _pathLength;
         int _maxMigrations;
-        string _name;
 
         SOMA(IObjectiveFunction function, double step, double pathLength, int maxMigrations, string name)
         {
@@ -27,7 +26,6 @@ namespace ParamSeeker
             _step = step;
             _pathLength = pathLength;
             _maxMigrations = maxMigrations;
-            _name = name;
         }
 
         public static SOMA GetNewSOMA(IObjectiveFunction function, double step, double pathLength, int maxMigrations, string name)

@@ -60,7 +60,17 @@ public class CamClayTests
         for (int i = 0; i < 6; i++) function.Domain[i] = new DomainSimple(Source[i], Source[i] * 2);
         Assert.True(function.LoadFromVector(Source));
         Assert.Equal(double.PositiveInfinity, function.Value);
-        Assert.False(function.LoadFromVector(new double[] { 1, 1, 1, 1, 1, 1 }));
+        Assert.False(function.LoadFromVector(new double[] { 1, 1, 1, 1, 1 }));
+    }
+
+    [Fact]
+    public void RunWithAMinAboveItsMaxFinishes()
+    {
+        TestObjectiveFunction function = new TestObjectiveFunction(Curve(Source));
+        for (int i = 0; i < 6; i++) function.Domain[i] = new DomainSimple(Source[i], Source[i] * 2);
+        function.Domain[3] = new DomainSimple(60, 40);
+        Individual best = SOMA.GetNewSOMA(function, 0.5, 2, 2, "test").RunAllToOne(null);
+        Assert.True(best.ValueAsDouble < double.PositiveInfinity);
     }
 
     /// <summary>

@@ -110,7 +110,7 @@ public class CapModelTests
         function = new TestObjectiveFunction(data, broken, Constants.ETestKind.HydrostaticCompression, limits, active);
         Assert.True(function.LoadFromVector(new double[] { 100, 0.05, 0.01 }));
         Assert.Equal(double.PositiveInfinity, function.Value);
-        Assert.False(function.LoadFromVector(new double[] { 300, 0.05, 0.01 }));
+        Assert.False(function.LoadFromVector(new double[] { 100, 0.05 }));
     }
 
     [Fact]

@@ -24,6 +24,13 @@ public class DataXYTests
         Assert.Equal(2, data.Xmax);
     }
 
+    [Fact]
+    public void TenthMinuteStepsCountAsEquidistant()
+    {
+        DataXY data = new DataXY(new FileInfo(TempFile("0,0\n0.1,1\n0.2,2\n0.3,3\n0.4,4\n")));
+        Assert.Equal(0.1, data.DeltaX, 9);
+    }
+
     [Theory]
     [InlineData("1;2,5\n3;4\n")]
     [InlineData("1\t2,5\n3\t4\n")]

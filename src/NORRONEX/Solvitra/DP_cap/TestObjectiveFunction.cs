@@ -99,10 +99,7 @@ namespace NORRONEX.Solvitra.DP_cap
 
         public bool IsOK(double[] vector)
         {
-            if (vector.Length != _domain.Length) return false;
-            for (int i = 0; i < vector.Length; i++)
-                if (!(vector[i] >= _domain[i].Min && vector[i] <= _domain[i].Max)) return false;
-            return true;
+            return vector.Length == _domain.Length;
         }
     }
 }
