@@ -174,7 +174,9 @@ namespace NORRONEX.Solvitra.DP_cap.controls
         {
             if (!HasData()) return;
             if (GetMaterialParam != null) GetMaterialParam(this, EventArgs.Empty);
-            FormData form = new FormData(_experimentData, cbDataName.SelectedIndex, modelParam, _kind);
+            // FormData edits the sets it is given, so it gets copies and Cancel leaves these as they were.
+            List<List<DataXY>> copy = _experimentData.ConvertAll(sets => sets.ConvertAll(set => new DataXY(set)));
+            FormData form = new FormData(copy, cbDataName.SelectedIndex, modelParam, _kind);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 int active = form.activeIndex;
