@@ -8,7 +8,7 @@ using TestObjectiveFunction = NORRONEX.Solvitra.DP_cap.TestObjectiveFunction;
 
 public class CapModelTests
 {
-    // E, nu, phi [deg], c, X0, W, D, R as ModelParameters orders them.
+    // E, nu, c, phi [deg], X0, W, D, R as ModelParameters orders them.
     internal static Model Sample()
     {
         Model model = new Model();

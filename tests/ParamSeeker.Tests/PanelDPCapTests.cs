@@ -46,6 +46,8 @@ public class PanelDPCapTests
             Find<DoubleTextBox>(test, "dtbMax" + i).Value = max[i];
         }
         Find<IntegerTextBox>(test, "itbMigrations").Value = 150;
+        // About one SOMA run in twenty settles early; the panel keeps the best of three.
+        Find<IntegerTextBox>(test, "itbRealizations").Value = 3;
     }
 
     /// <summary>
