@@ -90,6 +90,34 @@ public class CapModelTests
     }
 
     [Fact]
+    public void StepsAfterAReturnThatRunsOutOfIterationsStillYield()
+    {
+        // The second step needs more Newton iterations than allowed and keeps its trial stress;
+        // the later steps must return to the surface again.
+        Model model = new Model();
+        model[Elastic.E] = 45000; model[Elastic.nu] = 0.35;
+        model[Elastic.phi] = 40; model[Elastic.c] = 50;
+        model[Cap.X0] = 200; model[Cap.W] = 0.05; model[Cap.D] = 0.1; model[Cap.R] = 0.15;
+        DP_cap solver = new DP_cap(model);
+        solver.state.SOLVER_PROPERTY_PARAMUPDATE = true;
+        for (int i = 0; i < 3; i++) solver.state.stress[i] = -100;
+        Tensor stress = new Tensor(6);
+        for (int step = 0; step < 4; step++)
+        {
+            Tensor increment = new Tensor(6);
+            increment[0] = -0.006;
+            increment[1] = increment[2] = 0.0015;
+            stress = new Tensor(6);
+            solver.DruckerPragerCap(ref stress, increment);
+            solver.state.stress = stress;
+        }
+        double phi = 40 * Math.PI / 180;
+        double MJP = 2 * Math.Sqrt(3) * Math.Sin(phi) / (3 + Math.Sin(phi));
+        double mean = (stress[0] + stress[1] + stress[2]) / 3;
+        Assert.True(stress.InvariantJ() <= MJP * (50 / Math.Tan(phi) - mean) + 1e-6);
+    }
+
+    [Fact]
     public void ObjectiveIsZeroAtTheSourceParametersLargerAwayAndInfiniteWhereTheModelFails()
     {
         Model source = Sample();

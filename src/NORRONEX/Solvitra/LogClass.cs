@@ -70,8 +70,8 @@ namespace NORRONEX.Solvitra
     public class LogFile : ILog
     {
         /// <summary>
-        /// The writer is opened in the constructor and never flushed or closed here, so buffered
-        /// text reaches the file only when the stream is flushed or disposed.
+        /// The writer is opened in the constructor and flushes after every write, so no logged
+        /// text is lost when the program ends.
         /// </summary>
         StreamWriter _sw; 
 
@@ -80,6 +80,7 @@ namespace NORRONEX.Solvitra
         {
             // File.CreateText overwrites an existing file of the same name.
             _sw = File.CreateText(filename);
+            _sw.AutoFlush = true;
         }
 
         /// <summary>Write text</summary>

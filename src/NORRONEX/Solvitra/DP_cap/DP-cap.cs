@@ -110,6 +110,7 @@ namespace NORRONEX.Solvitra.DP_cap
             // Set_MJPMJPP.
             psi = phi;
             X_max = X0;
+            _history.error = Constants.EErrorKind.Empty;
             Set_MJPMJPP();
         }
 
