@@ -192,8 +192,8 @@ namespace ParamSeeker
 
 		private void aboutToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			AboutBox ab=new AboutBox();
-			ab.ShowDialog();
+			using (AboutBox ab=new AboutBox())
+				ab.ShowDialog();
 		}
 
 		private void izotropicConsolidationToolStripMenuItem_Click(object sender, System.EventArgs e)

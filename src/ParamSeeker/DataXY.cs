@@ -52,13 +52,13 @@ namespace ParamSeeker
             CheckDataLength();
         }
         /// <summary>
-        /// This makes copies of both lists but does not chain to this() or copy color, so a copy
-        /// gets the default Color value rather than Gray.
+        /// This makes copies of both lists and keeps the color, the name and the labels.
         /// </summary>
         public DataXY(DataXY xy)
         {
             x = xy.x.ToList<double>();
             y = xy.y.ToList<double>();
+            color = xy.color;
             name = xy.name;
             xLabel = xy.xLabel;
             yLabel = xy.yLabel;
@@ -220,7 +220,7 @@ namespace ParamSeeker
 
         private void ReadFromFile(FileInfo fileInfo)
         {
-            FileStream stream = new FileStream(fileInfo.FullName,FileMode.Open);
+            FileStream stream = new FileStream(fileInfo.FullName,FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             StreamReader reader = new StreamReader(stream);
             string[] items = new string[2];
 
@@ -250,7 +250,7 @@ namespace ParamSeeker
         /// </summary>
         public void ReadFromFile(string fileName)
         {
-            FileStream stream = new FileStream(fileName, FileMode.Open);
+            FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             StreamReader reader = new StreamReader(stream);
             string[] items = new string[2];
 
@@ -280,8 +280,7 @@ namespace ParamSeeker
                     }
 
                     // A field that fails to parse is skipped without an error. If only one of the
-                    // two fields parses, x and y lose alignment; the FileInfo constructor then
-                    // catches this through CheckDataLength, but this public method does not check.
+                    // two fields parses, x and y lose alignment, and CheckDataLength below throws.
                     if (double.TryParse(items[0].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator),
                             NumberStyles.Float, Constants.FormatProvider, out number)) 
                         x.Add(number);
@@ -292,6 +291,7 @@ namespace ParamSeeker
             }
             stream.Close();
             reader.Close();
+            CheckDataLength();
         }
 
         /// <summary>
@@ -301,7 +301,7 @@ namespace ParamSeeker
         {
             if (nItems < 1) { throw new Exception("DataXY: ReadFromFile(string fileName, int nItems): nItems<1!!!"); }
 
-            FileStream stream = new FileStream(fileName, FileMode.Open);
+            FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             StreamReader reader = new StreamReader(stream);
 
             string line;

@@ -55,7 +55,7 @@ namespace ParamSeeker
                 return (_min + (number - _max) % (_max - _min));
             else
                 if (number < _min)
-                return (_max -(_min - number)% (_max -_min));
+                return ReturnToDomain(_max -(_min - number)% (_max -_min));
             else
                 return number;
         }
@@ -166,25 +166,19 @@ namespace ParamSeeker
 		}
 
 		/// <summary>
-		/// Uses the same wrap-round distance formula as DomainPeriodic.
+		/// Squared plain distance: the ends do not meet, so 1 and 9 in 0..10 give 64.
 		/// </summary>
 		public double SquareDistanceOf(double number1, double number2)
 		{
-			double tmp,tmp2;
+			double tmp2;
 
 			if (number1>number2)
 			{
-				tmp=_max - number1 + number2 - _min;
 				tmp2=number1-number2;
-				if (tmp<tmp2)
-					tmp2=tmp;
 			}
 			else
 			{
-				tmp=_max + number1 - number2 - _min;
 				tmp2=number2-number1;
-				if (tmp<tmp2)
-					tmp2=tmp;
 			}
 
 			return tmp2*tmp2;

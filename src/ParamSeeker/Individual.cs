@@ -698,6 +698,8 @@ namespace ParamSeeker
 						}
 					}
 
+					// The scan ends past max; coordinate j goes back to its best value.
+					newChromosomes[j]=_chromosomes[start + j];
 				}
 			}
 			else

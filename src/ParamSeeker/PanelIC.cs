@@ -61,8 +61,8 @@ namespace ParamSeeker {
 
     void DisplayData() {
       // Opens the table for the last loaded data; ed stays as it was when a load is cancelled.
-      DataForm form = new DataForm(ed);
-      form.ShowDialog();
+      using (DataForm form = new DataForm(ed))
+        form.ShowDialog();
     }
 
     /// <summary>
@@ -183,6 +183,7 @@ namespace ParamSeeker {
           dataList.Add(ic.data);
           graphPanel1.DrawGraph(dataList);
         }
+        form.Dispose();
       }
     }
 

@@ -112,6 +112,24 @@ public class CamClayTests
     }
 
     [Fact]
+    public void ImproveSimpleScansEachCoordinateWithTheBestOfTheEarlierOnes()
+    {
+        Bowl bowl = new Bowl();
+        Individual individual = new Individual(new double[] { 0.9, 0.9 }, bowl);
+        bool improved = false;
+        individual.ImproveSimple(ref improved, bowl, 0.05, 0, null);
+        Assert.True(improved);
+        foreach (double chromosome in individual.Chromosomes) Assert.True(Math.Abs(chromosome - 0.3) < 0.1);
+    }
+
+    [Fact]
+    public void SimpleDomainDistanceDoesNotWrapRound()
+    {
+        Assert.Equal(64, new DomainSimple(0, 10).SquareDistanceOf(1, 9));
+        Assert.Equal(4, new DomainPeriodic(0, 10).SquareDistanceOf(1, 9));
+    }
+
+    [Fact]
     public void CancelledWorkerStopsBeforeTheFirstMigration()
     {
         Bowl bowl = new Bowl();

@@ -64,6 +64,28 @@ public class DataXYTests
     public void LineWithOneNumberFails()
     {
         Assert.Throws<Exception>(() => DataXY.ReadFromFile(TempFile("1;2\n3\n"), 2));
+        Assert.Throws<Exception>(() => new DataXY().ReadFromFile(TempFile("1;2\n3;x\n")));
+    }
+
+    [Fact]
+    public void FilesAnotherProgramHoldsOpenStillLoad()
+    {
+        string comma = TempFile("0,0\n1,2\n"), tab = TempFile("0\t0\n1\t2\n");
+        using (new FileStream(comma, FileMode.Open, FileAccess.Read, FileShare.Read))
+        using (new FileStream(tab, FileMode.Open, FileAccess.Read, FileShare.Read))
+        {
+            Assert.Equal(2, new DataXY(new FileInfo(comma)).Count);
+            Assert.Equal(2, DataXY.ReadFromFile(tab, 2)[0].Count);
+        }
+    }
+
+    [Fact]
+    public void LogFileHoldsEveryLineWhileItIsOpen()
+    {
+        string name = Path.GetTempFileName();
+        new LogFile(name).WriteLine("first");
+        using (StreamReader reader = new StreamReader(new FileStream(name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            Assert.Equal("first", reader.ReadLine());
     }
 
     [Fact]
