@@ -1,10 +1,10 @@
 namespace ParamSeeker
 {
+    /// <summary>
+    /// Separate from the ILog in the NORRONEX.Solvitra namespace.
+    /// </summary>
     public interface ILog
     {
-        /// <summary>
-        /// Separate from the ILog in the NORRONEX.Solvitra namespace.
-        /// </summary>
         void Write(string s);
         void Write();
         void Clean();

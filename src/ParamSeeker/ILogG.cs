@@ -1,10 +1,10 @@
 namespace ParamSeeker
 {
+    /// <summary>
+    /// Same members as NORRONEX.Solvitra.ILog, declared in this namespace.
+    /// </summary>
     public interface ILogG
     {
-        /// <summary>
-        /// Same members as NORRONEX.Solvitra.ILog, declared in this namespace.
-        /// </summary>
         void Write(string text);
         void WriteLine(string line);
         void WriteLine();

@@ -739,11 +739,11 @@ namespace NORRONEX.Solvitra
 }
 namespace NORRONEX.Solvitra.DP_cap
 {
+    /// <summary>
+    /// Indexes into the material parameter vector, following Elastic's 0 to 3.
+    /// </summary>
     public enum Cap
     {
-        /// <summary>
-        /// Indexes into the material parameter vector, following Elastic's 0 to 3.
-        /// </summary>
         X0 = 4, W = 5, D = 6, R = 7
     }
     public enum Elastic
