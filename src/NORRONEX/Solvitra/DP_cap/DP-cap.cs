@@ -233,13 +233,10 @@ namespace NORRONEX.Solvitra.DP_cap
         /// </summary>
         void GetApexScalars(ref Tensor stress)
         {
-            Tensor aa = new Tensor(6);
-            Tensor bb = new Tensor(6);
-            aa = ComplianceMat * stress;
-            bb = ComplianceMat * m;
-            Tensor cc = new Tensor(bb);
-            temp_vector = Q * cc;
-            cc = P * temp_vector;
+            Tensor aa = ComplianceMat * stress;
+            Tensor bb = ComplianceMat * m;
+            temp_vector = Q * bb;
+            Tensor cc = P * temp_vector;
             temp_vector = Q * cc;
             apex_a1 = (aa.Transposition() * temp_vector)[0];
             apex_a2 = (bb.Transposition() * temp_vector)[0];
@@ -404,22 +401,22 @@ namespace NORRONEX.Solvitra.DP_cap
             }
             else
             {
-                double MJP_st_double = MJP * MJP;
+                double MJP2 = MJP * MJP;
 
                 H[0, 0] = 2 * J * dJdlambda;
-                H[0, 1] = -(stress_m - c / Math.Tan(phi)) * (MJP_st_double * dsigmdxi) * (2 * Fcc + (stress_m - c / Math.Tan(phi)) * dFccdsigm);
-                H[1, 0] = K * MJP_st_double * (stress_m - c / Math.Tan(phi)) * (2 * Fcc + (stress_m - c / Math.Tan(phi)) * dFccdsigm);
-                H[1, 1] = 1 + (K * lambda * MJP_st_double * dsigmdxi) * (2 * Fcc + 4 * (stress_m - c / Math.Tan(phi)) * dFccdsigm 
+                H[0, 1] = -(stress_m - c / Math.Tan(phi)) * (MJP2 * dsigmdxi) * (2 * Fcc + (stress_m - c / Math.Tan(phi)) * dFccdsigm);
+                H[1, 0] = K * MJP2 * (stress_m - c / Math.Tan(phi)) * (2 * Fcc + (stress_m - c / Math.Tan(phi)) * dFccdsigm);
+                H[1, 1] = 1 + (K * lambda * MJP2 * dsigmdxi) * (2 * Fcc + 4 * (stress_m - c / Math.Tan(phi)) * dFccdsigm 
                 + (stress_m - c / Math.Tan(phi)) * (stress_m - c / Math.Tan(phi)) * d2Fccdsigm2);
 
                 NR_size = 2;
 
                 if (!HISTORY_PROPERTY_DPC_NOHARD)
                 {
-                    H[0, 2] = -(stress_m - c / Math.Tan(phi)) * (stress_m - c / Math.Tan(phi)) * MJP_st_double * dFccdXR;
-                    H[0, 3] = -(stress_m - c / Math.Tan(phi)) * (stress_m - c / Math.Tan(phi)) * MJP_st_double * dFccdLR;
-                    H[1, 2] = K * lambda * MJP_st_double * (stress_m - c / Math.Tan(phi)) * (2 * dFccdXR + (stress_m - c / Math.Tan(phi)) * d2FccdsigmdXR);
-                    H[1, 3] = K * lambda * MJP_st_double * (stress_m - c / Math.Tan(phi)) * (2 * dFccdLR + (stress_m - c / Math.Tan(phi)) * d2FccdsigmdLR);
+                    H[0, 2] = -(stress_m - c / Math.Tan(phi)) * (stress_m - c / Math.Tan(phi)) * MJP2 * dFccdXR;
+                    H[0, 3] = -(stress_m - c / Math.Tan(phi)) * (stress_m - c / Math.Tan(phi)) * MJP2 * dFccdLR;
+                    H[1, 2] = K * lambda * MJP2 * (stress_m - c / Math.Tan(phi)) * (2 * dFccdXR + (stress_m - c / Math.Tan(phi)) * d2FccdsigmdXR);
+                    H[1, 3] = K * lambda * MJP2 * (stress_m - c / Math.Tan(phi)) * (2 * dFccdLR + (stress_m - c / Math.Tan(phi)) * d2FccdsigmdLR);
 
                     H[2, 0] = 0;
                     // Derivative of the hardening law with respect to xi, using strain_vpl =
