@@ -72,7 +72,7 @@ namespace NORRONEX.Solvitra.DP_cap.controls
             // unchanged.
             if (active.numberOfActive != 0)
             {
-                BackgroundWorker obj = sender as BackgroundWorker;
+                BackgroundWorker worker = sender as BackgroundWorker;
                 double minimumError = double.PositiveInfinity;
                 _error.Clear();
                 _parameters.Clear();
@@ -86,7 +86,7 @@ namespace NORRONEX.Solvitra.DP_cap.controls
 
                     Individual result = SOMA.GetNewSOMA(new TestObjectiveFunction(ucHC1.experimentData, _parameters[i],
                         Constants.ETestKind.HydrostaticCompression, ucHC1.limits, active),
-                    ucHC1.StepSize, ucHC1.PathLength, ucHC1.MaximumMigrations, "Test function optimization").RunAllToOne(obj);
+                    ucHC1.StepSize, ucHC1.PathLength, ucHC1.MaximumMigrations, "Test function optimization").RunAllToOne(worker);
 
                     // Chromosomes hold only the active parameters, packed in flag order X0, W, D.
                     // For example, with only W and D active, Chromosomes[0] is W and
@@ -158,7 +158,7 @@ namespace NORRONEX.Solvitra.DP_cap.controls
 
             if (active.numberOfActive != 0)
             {
-                BackgroundWorker obj = sender as BackgroundWorker;
+                BackgroundWorker worker = sender as BackgroundWorker;
                 double minimumError = double.PositiveInfinity;
                 _error.Clear();
                 _parameters.Clear();
@@ -170,7 +170,7 @@ namespace NORRONEX.Solvitra.DP_cap.controls
 
                     Individual result = SOMA.GetNewSOMA(new TestObjectiveFunction(ucTC1.experimentData, _parameters[i],
                         Constants.ETestKind.TriaxialCompression, ucTC1.limits, active),
-                    ucTC1.StepSize, ucTC1.PathLength, ucTC1.MaximumMigrations, "Test function optimization").RunAllToOne(obj);
+                    ucTC1.StepSize, ucTC1.PathLength, ucTC1.MaximumMigrations, "Test function optimization").RunAllToOne(worker);
 
                     // The packing order here is c, phi, R, which differs from the order in the
                     // getter.
