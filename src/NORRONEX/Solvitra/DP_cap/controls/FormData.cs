@@ -93,10 +93,8 @@ namespace NORRONEX.Solvitra.DP_cap.controls
                 List<DataXY> data = new List<DataXY>();
                 for (int i = 0; i < _activeData.Count; i++)
                 {
-                    data.Add(new DataXY());
-                    // The placeholder added above is replaced at once; with _nlines of zero the
-                    // range ends at -1.
-                    data[i] = new DataXY(_activeData[i].Collection(0, _nlines - 1));
+                    // With _nlines of zero the range ends at -1.
+                    data.Add(_activeData[i].Collection(0, _nlines - 1));
                 }
                 return data;
             }
@@ -367,12 +365,12 @@ namespace NORRONEX.Solvitra.DP_cap.controls
         /// </summary>
         private DataXY ModelData()
         {
-            DataXY data = new DataXY();
+            DataXY data;
             switch (_type)
             {
                 case Constants.ETestKind.HydrostaticCompression:
-                    data = new DataXY(new DataXY(_activeData[_activeSet].Collection(0, _nlines - 1).x,
-                                                 _modelParam.HydrostaticCompression(_activeData[_activeSet].Collection(0, _nlines - 1))));
+                    data = new DataXY(_activeData[_activeSet].Collection(0, _nlines - 1).x,
+                                      _modelParam.HydrostaticCompression(_activeData[_activeSet].Collection(0, _nlines - 1)));
                     break;
 
                 case Constants.ETestKind.TriaxialCompression:
@@ -387,7 +385,7 @@ namespace NORRONEX.Solvitra.DP_cap.controls
                             activeDataXY[i].Add(_activeData[i].x[j], _activeData[i].y[j]);
                         }
                     }
-                    data = new DataXY(new DataXY(activeDataXY[_activeSet].x, _modelParam.TriaxialCompression(activeDataXY)));
+                    data = new DataXY(activeDataXY[_activeSet].x, _modelParam.TriaxialCompression(activeDataXY));
                     break;
                 default:
                     throw new System.Exception("DP_cap: Controls: FormData: ModelData: wrong case!!!");
