@@ -222,7 +222,7 @@ namespace ParamSeeker
         {
             FileStream stream = new FileStream(fileInfo.FullName,FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             StreamReader reader = new StreamReader(stream);
-            string[] items = new string[2];
+            string[] items;
 
             this.name = fileInfo.FullName;
             color = Color.DarkBlue;
@@ -252,7 +252,7 @@ namespace ParamSeeker
         {
             FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             StreamReader reader = new StreamReader(stream);
-            string[] items = new string[2];
+            string[] items;
 
             Clear();
 
@@ -308,7 +308,7 @@ namespace ParamSeeker
             double number;
             List<DataXY> dataList;
           
-            string[] items = new string[nItems];
+            string[] items;
 
             //******************************************************
             dataList = new List<DataXY>();
@@ -376,8 +376,7 @@ namespace ParamSeeker
         /// </summary>
         private static string[] SplittingLine(string line, int nItems)
         {
-            string[] items = new string[nItems];
-            items = line.Split(';');
+            string[] items = line.Split(';');
             if (items.GetLength(0) < nItems)
             {
                 items = line.Split('\t');
